@@ -29,7 +29,7 @@ namespace CISBA
 		/// </summary>
 		private Instruction[] LOCK = new Instruction[] { new Instruction(new byte[] { 0xF0 }, "LOCK", new OperandType[] { OperandType.none }, new ArgumentType[] { ArgumentType.none}) };
 		/// <summary>
-		/// Each REP row stores the 0xF3 prefix byte followed by the string opcode, so every
+		/// Each REP row stores the 0xF3 prefix byte, or 0xF2 for REPNE, followed by the string opcode, so every
 		/// encoding here is two bytes long. A matcher must compare the full array, not just the
 		/// first byte. Like the integer rows, 0x6D, 0xA5, 0xAD, 0xAB, 0xA7 and 0xAF each appear
 		/// once per operand size with the same bytes. Only the ArgumentType array separates them.
@@ -57,12 +57,12 @@ namespace CISBA
 			new Instruction(new byte[] { 0xF3, 0xAE }, "REPE SCAS", new OperandType[] { OperandType.none }, new ArgumentType[] { ArgumentType.m8 }),
 			new Instruction(new byte[] { 0xF3, 0xAF }, "REPE SCAS", new OperandType[] { OperandType.none }, new ArgumentType[] { ArgumentType.m16 }),
 			new Instruction(new byte[] { 0xF3, 0xAF }, "REPE SCAS", new OperandType[] { OperandType.none }, new ArgumentType[] { ArgumentType.m32 }),
-			new Instruction(new byte[] { 0xF3, 0xA6 }, "REPNE CMPS", new OperandType[] { OperandType.none }, new ArgumentType[] { ArgumentType.m8, ArgumentType.m8 }),
-			new Instruction(new byte[] { 0xF3, 0xA7 }, "REPNE CMPS", new OperandType[] { OperandType.none }, new ArgumentType[] { ArgumentType.m16, ArgumentType.m16 }),
-			new Instruction(new byte[] { 0xF3, 0xA7 }, "REPNE CMPS", new OperandType[] { OperandType.none }, new ArgumentType[] { ArgumentType.m32, ArgumentType.m32 }),
-			new Instruction(new byte[] { 0xF3, 0xAE }, "REPNE SCAS", new OperandType[] { OperandType.none }, new ArgumentType[] { ArgumentType.m8 }),
-			new Instruction(new byte[] { 0xF3, 0xAF }, "REPNE SCAS", new OperandType[] { OperandType.none }, new ArgumentType[] { ArgumentType.m16 }),
-			new Instruction(new byte[] { 0xF3, 0xAF }, "REPNE SCAS", new OperandType[] { OperandType.none }, new ArgumentType[] { ArgumentType.m32 }),
+			new Instruction(new byte[] { 0xF2, 0xA6 }, "REPNE CMPS", new OperandType[] { OperandType.none }, new ArgumentType[] { ArgumentType.m8, ArgumentType.m8 }),
+			new Instruction(new byte[] { 0xF2, 0xA7 }, "REPNE CMPS", new OperandType[] { OperandType.none }, new ArgumentType[] { ArgumentType.m16, ArgumentType.m16 }),
+			new Instruction(new byte[] { 0xF2, 0xA7 }, "REPNE CMPS", new OperandType[] { OperandType.none }, new ArgumentType[] { ArgumentType.m32, ArgumentType.m32 }),
+			new Instruction(new byte[] { 0xF2, 0xAE }, "REPNE SCAS", new OperandType[] { OperandType.none }, new ArgumentType[] { ArgumentType.m8 }),
+			new Instruction(new byte[] { 0xF2, 0xAF }, "REPNE SCAS", new OperandType[] { OperandType.none }, new ArgumentType[] { ArgumentType.m16 }),
+			new Instruction(new byte[] { 0xF2, 0xAF }, "REPNE SCAS", new OperandType[] { OperandType.none }, new ArgumentType[] { ArgumentType.m32 }),
 			};
 
 		/// <summary>
@@ -130,9 +130,9 @@ namespace CISBA
 			new Instruction(new byte[] { 0x81 }, "ADD", new OperandType[] { OperandType.d0, OperandType.iw }, new ArgumentType[] { ArgumentType.rm16, ArgumentType.imm16}),
 			new Instruction(new byte[] { 0x81 }, "ADD", new OperandType[] { OperandType.d0, OperandType.id }, new ArgumentType[] { ArgumentType.rm32, ArgumentType.imm32}),
 			new Instruction(new byte[] { 0x83 }, "ADD", new OperandType[] { OperandType.d0, OperandType.ib }, new ArgumentType[] { ArgumentType.rm16, ArgumentType.imm8}),
-			new Instruction(new byte[] { 0x83 }, "ADD", new OperandType[] { OperandType.d0, OperandType.ib }, new ArgumentType[] { ArgumentType.rm32, ArgumentType.imm32}),
+			new Instruction(new byte[] { 0x83 }, "ADD", new OperandType[] { OperandType.d0, OperandType.ib }, new ArgumentType[] { ArgumentType.rm32, ArgumentType.imm8}),
 			new Instruction(new byte[] { 0x00 }, "ADD", new OperandType[] { OperandType.r }, new ArgumentType[] { ArgumentType.rm8, ArgumentType.r8}),
-			new Instruction(new byte[] { 0x01 }, "ADD", new OperandType[] { OperandType.r }, new ArgumentType[] { ArgumentType.rm16, ArgumentType.rm16}),
+			new Instruction(new byte[] { 0x01 }, "ADD", new OperandType[] { OperandType.r }, new ArgumentType[] { ArgumentType.rm16, ArgumentType.r16}),
 			new Instruction(new byte[] { 0x01 }, "ADD", new OperandType[] { OperandType.r }, new ArgumentType[] { ArgumentType.rm32, ArgumentType.r32}),
 			new Instruction(new byte[] { 0x02 }, "ADD", new OperandType[] { OperandType.r }, new ArgumentType[] { ArgumentType.r8, ArgumentType.rm8}),
 			new Instruction(new byte[] { 0x03 }, "ADD", new OperandType[] { OperandType.r }, new ArgumentType[] { ArgumentType.r16, ArgumentType.rm16}),
@@ -152,9 +152,9 @@ namespace CISBA
 			new Instruction(new byte[] { 0x81 }, "ADC", new OperandType[] { OperandType.d2, OperandType.iw }, new ArgumentType[] { ArgumentType.rm16, ArgumentType.imm16}),
 			new Instruction(new byte[] { 0x81 }, "ADC", new OperandType[] { OperandType.d2, OperandType.id }, new ArgumentType[] { ArgumentType.rm32, ArgumentType.imm32}),
 			new Instruction(new byte[] { 0x83 }, "ADC", new OperandType[] { OperandType.d2, OperandType.ib }, new ArgumentType[] { ArgumentType.rm16, ArgumentType.imm8}),
-			new Instruction(new byte[] { 0x83 }, "ADC", new OperandType[] { OperandType.d2, OperandType.ib }, new ArgumentType[] { ArgumentType.rm32, ArgumentType.imm32}),
+			new Instruction(new byte[] { 0x83 }, "ADC", new OperandType[] { OperandType.d2, OperandType.ib }, new ArgumentType[] { ArgumentType.rm32, ArgumentType.imm8}),
 			new Instruction(new byte[] { 0x10 }, "ADC", new OperandType[] { OperandType.r }, new ArgumentType[] { ArgumentType.rm8, ArgumentType.r8}),
-			new Instruction(new byte[] { 0x11 }, "ADC", new OperandType[] { OperandType.r }, new ArgumentType[] { ArgumentType.rm16, ArgumentType.rm16}),
+			new Instruction(new byte[] { 0x11 }, "ADC", new OperandType[] { OperandType.r }, new ArgumentType[] { ArgumentType.rm16, ArgumentType.r16}),
 			new Instruction(new byte[] { 0x11 }, "ADC", new OperandType[] { OperandType.r }, new ArgumentType[] { ArgumentType.rm32, ArgumentType.r32}),
 			new Instruction(new byte[] { 0x12 }, "ADC", new OperandType[] { OperandType.r }, new ArgumentType[] { ArgumentType.r8, ArgumentType.rm8}),
 			new Instruction(new byte[] { 0x13 }, "ADC", new OperandType[] { OperandType.r }, new ArgumentType[] { ArgumentType.r16, ArgumentType.rm16}),
@@ -205,9 +205,9 @@ namespace CISBA
 			new Instruction(new byte[] { 0x81 }, "AND", new OperandType[] { OperandType.d4, OperandType.iw }, new ArgumentType[] { ArgumentType.rm16, ArgumentType.imm16}),
 			new Instruction(new byte[] { 0x81 }, "AND", new OperandType[] { OperandType.d4, OperandType.id }, new ArgumentType[] { ArgumentType.rm32, ArgumentType.imm32}),
 			new Instruction(new byte[] { 0x83 }, "AND", new OperandType[] { OperandType.d4, OperandType.ib }, new ArgumentType[] { ArgumentType.rm16, ArgumentType.imm8}),
-			new Instruction(new byte[] { 0x83 }, "AND", new OperandType[] { OperandType.d4, OperandType.ib }, new ArgumentType[] { ArgumentType.rm32, ArgumentType.imm32}),
+			new Instruction(new byte[] { 0x83 }, "AND", new OperandType[] { OperandType.d4, OperandType.ib }, new ArgumentType[] { ArgumentType.rm32, ArgumentType.imm8}),
 			new Instruction(new byte[] { 0x20 }, "AND", new OperandType[] { OperandType.r }, new ArgumentType[] { ArgumentType.rm8, ArgumentType.r8}),
-			new Instruction(new byte[] { 0x21 }, "AND", new OperandType[] { OperandType.r }, new ArgumentType[] { ArgumentType.rm16, ArgumentType.rm16}),
+			new Instruction(new byte[] { 0x21 }, "AND", new OperandType[] { OperandType.r }, new ArgumentType[] { ArgumentType.rm16, ArgumentType.r16}),
 			new Instruction(new byte[] { 0x21 }, "AND", new OperandType[] { OperandType.r }, new ArgumentType[] { ArgumentType.rm32, ArgumentType.r32}),
 			new Instruction(new byte[] { 0x22 }, "AND", new OperandType[] { OperandType.r }, new ArgumentType[] { ArgumentType.r8, ArgumentType.rm8}),
 			new Instruction(new byte[] { 0x23 }, "AND", new OperandType[] { OperandType.r }, new ArgumentType[] { ArgumentType.r16, ArgumentType.rm16}),

@@ -56,5 +56,18 @@ namespace CISBA {
             Assert.NotEqual(add[1].OpType, add[2].OpType);
             Assert.NotEqual(add[1].ArgType, add[2].ArgType);
         }
+
+        [Fact]
+        public void RowsCarryTheirOwnPrefixAndArgumentKinds() {
+            InstructionSet set = new InstructionSet();
+            foreach (Instruction row in set.Prefixes[1]) {
+                byte prefix = row.Mnemonic.StartsWith("REPNE ") ? (byte)0xF2 : (byte)0xF3;
+                Assert.Equal(prefix, row.Opcode[0]);
+            }
+            foreach (Instruction[] rows in new[] { set.Integer[21], set.Integer[22], set.Integer[39] }) {
+                Assert.Equal(new[] { ArgumentType.rm32, ArgumentType.imm8 }, rows[7].ArgType);
+                Assert.Equal(new[] { ArgumentType.rm16, ArgumentType.r16 }, rows[9].ArgType);
+            }
+        }
     }
 }
