@@ -86,7 +86,7 @@ namespace CISBA
 		private Instruction[] MOV = new Instruction[] { };
 		private Instruction[] CMOV = new Instruction[] { };
 		private Instruction[] XCHG = new Instruction[] { };
-		private Instruction[] BSWAPE = new Instruction[] { };
+		private Instruction[] BSWAP = new Instruction[] { };
 		private Instruction[] XADD = new Instruction[] { };
 		private Instruction[] CMPXCHG = new Instruction[] { };
 		private Instruction[] CMPXCHG8B = new Instruction[] { };
@@ -323,7 +323,7 @@ namespace CISBA
 
 		private Instruction[] LEA = new Instruction[] { }; 
 		private Instruction[] NOP = new Instruction[] { };
-		private Instruction[] UB2 = new Instruction[] { };
+		private Instruction[] UD2 = new Instruction[] { };
 		private Instruction[] XLAT = new Instruction[] { };
 		private Instruction[] XLATB = new Instruction[] { };
 		private Instruction[] CPUID = new Instruction[] { };
@@ -374,7 +374,7 @@ namespace CISBA
 		private Instruction[] FDIVRP = new Instruction[] { };
 		private Instruction[] FIDIVR = new Instruction[] { };
 		private Instruction[] FPREM = new Instruction[] { };
-		private Instruction[] FPREMI = new Instruction[] { };
+		private Instruction[] FPREM1 = new Instruction[] { };
 		private Instruction[] FABS = new Instruction[] { };
 		private Instruction[] FCHS = new Instruction[] { };
 		private Instruction[] FRNDINT = new Instruction[] { };
@@ -481,7 +481,7 @@ namespace CISBA
 		private Instruction[] PSUBD = new Instruction[] { };
 		private Instruction[] PSUBSB = new Instruction[] { };
 		private Instruction[] PSUBSW = new Instruction[] { };
-		private Instruction[] PSUBSUB = new Instruction[] { };
+		private Instruction[] PSUBUSB = new Instruction[] { };
 		private Instruction[] PSUBUSW = new Instruction[] { };
 		private Instruction[] PMULHW = new Instruction[] { };
 		private Instruction[] PMULLW = new Instruction[] { };
@@ -562,14 +562,14 @@ namespace CISBA
 			// Instruction, so an empty inner array means "no encodings known", not an error.
 			integer = new Instruction[][]
 			{
-				MOV, CMOV, XCHG, BSWAPE, XADD, CMPXCHG, CMPXCHG8B, PUSH, POP, PUSHA, POPA, PUSHAD, POPAD,
+				MOV, CMOV, XCHG, BSWAP, XADD, CMPXCHG, CMPXCHG8B, PUSH, POP, PUSHA, POPA, PUSHAD, POPAD,
 				IN, OUT, CWD, CDQ, CBW, CWDE, MOVSX, MOVZX, ADD, ADC, SUB, SBB, IMUL, MUL, IDIV, DIV,
 				INC, DEC, NEG, CMP, DAA, DAS, AAA, AAS, AAM, AAD, AND, OR, XOR, NOT, SAR, SHR, SAL,
 				SHL, SHRD, SHLD, ROR, ROL, RCR, RCL, BT, BTS, BTR, BTC, BSF, BSR, SET, TEST, JMP, LOOP,
 				CALL, RET, IRET, INT, INTO, BOUND, ENTER, LEAVE, MOVS, MOVSB, MOVSW, MOVSD, CMPS, CMPSB,
 				CMPSW, CMPSD, SCAS, SCASB, SCASW, SCASD, LODS, LODSB, LODSW, LODSD, STOS, STOSB, STOSW,
 				STOSD, INS, INSB, INSW, INSD, OUTS, OUTSB, OUTSW, OUTSD, STC, CLC, CMC, CLD, STD, LAHF,
-				SAHF, PUSHF, PUSHFD, POPF, POPFD, STI, CLI, LDS, LES, LFS, LGS, LSS, LEA, NOP, UB2,
+				SAHF, PUSHF, PUSHFD, POPF, POPFD, STI, CLI, LDS, LES, LFS, LGS, LSS, LEA, NOP, UD2,
 				XLAT, XLATB, CPUID
 			};
 
@@ -578,7 +578,7 @@ namespace CISBA
 			{
 				FLD, FST, FSTP, FILD, FIST, FBLD, FBSTP, FXCH, FCMOVE, FCMOVNE, FCMOVB, FCMOVBE,
 				FCMOVU, FCMOVNU, FADD, FADDP, FIADD, FSUB, FSUBP, FISUB, FSUBR, FSUBRP, FISUBR, FMUL,
-				FMULP, FIMUL, FDIV, FDIVP, FIDIV, FDIVR, FDIVRP, FIDIVR, FPREM, FPREMI, FABS, FCHS,
+				FMULP, FIMUL, FDIV, FDIVP, FIDIV, FDIVR, FDIVRP, FIDIVR, FPREM, FPREM1, FABS, FCHS,
 				FRNDINT, FSCALE, FSQRT, FXTRACT, FCOM, FCOMP, FCOMPP, FUCOM, FUCOMP, FUCOMPP, FICOM,
 				FICOMP, FCOMI, FUCOMI, FCOMIP, FUCOMIP, FTST, FXAM, FSIN, FCOS, FSINCOS, FPTAN, FPATAN,
 				F2XM1, FYL2X, FYL2XP1, FLD1, FLDZ, FLDPI, FLDL2E, FLDLN2, FLDL2T, FLDLG2, FINCSTP,
@@ -591,7 +591,7 @@ namespace CISBA
 			{
 				MOVD, MOVQ, PACKSSWB, PACKSSDW, PACKUSWB, PUNPCKHBW, PUNPCKHWD, PUNPCKHDQ, PUNPCKLBW, PUNPCKLWD, PUNPCKLDQ,
 				PADDB, PADDW, PADDD, PADDSB, PADDSW, PADDUSB, PADDUSW, PSUBB, PSUBW, PSUBD, PSUBSB,
-				PSUBSW, PSUBSUB, PSUBUSW, PMULHW, PMULLW, PMADDWD, PCMPEQB, PCMPEQW, PCMPEQD, PCMPGTB,
+				PSUBSW, PSUBUSB, PSUBUSW, PMULHW, PMULLW, PMADDWD, PCMPEQB, PCMPEQW, PCMPEQD, PCMPGTB,
 				PCMPGTW, PCMPGTD, PAND, PANDN, POR, PXOR, PSLLW, PSLLD, PSLLQ, PSRLW, PSRLD, PSRLQ, PSRAW,
 				PSRAD, EMMS
 			};
