@@ -238,7 +238,7 @@ namespace CISBA
 
 		#endregion
 
-		#region Control transder
+		#region Control transfer
 
 		private Instruction[] JMP = new Instruction[] { };
 		private Instruction[] LOOP = new Instruction[] { };
